@@ -1,0 +1,40 @@
+using UnityEngine;
+using Xunit;
+
+// The scene is static, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test starts from an empty scene holding the ground and the example's player.</summary>
+public class Scene
+{
+    protected readonly GameObject player;
+    protected readonly PlayerData data;
+    protected readonly Player me;
+
+    protected Scene()
+    {
+        Engine.Clear();
+        Program.BuildGround(new Vector3(0, -0.5f, 0), new Vector3(40, 1, 1));
+        player = Program.BuildPlayer(new Vector3(0, 0.5f, 0));
+        data = player.GetComponent<PlayerData>();
+        me = player.GetComponent<Player>();
+        Engine.Run(0.1f);
+    }
+
+    protected float X => player.transform.position.x;
+    protected float Y => player.transform.position.y;
+
+    protected static void Press(KeyCode key)
+    {
+        Input.SetKey(key, true);
+        Engine.Frame();
+        Input.SetKey(key, false);
+    }
+
+    protected static GameObject Thing(string name, string tag, float x, float y, float size = 0, bool trigger = true)
+    {
+        var thing = Program.Thing(name, tag, x, y);
+        if (size > 0) Program.Box(thing, size, size, trigger);
+        return thing;
+    }
+}
