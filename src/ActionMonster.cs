@@ -82,7 +82,7 @@ public class ActionMonster : MonoBehaviour
         {
             Enemy4();
         }
-        if (transform.name == "Enemy5" || transform.name == "Enemy5")
+        if (transform.name == "Enemy5" || transform.name == "Enemy5(Clone)")
         {
             Enemy5();
         }
@@ -708,7 +708,7 @@ public class ActionMonster : MonoBehaviour
         // Needs a parent transform; the drift check is measured against it.
         if (Mathf.Abs(transform.position.y - transform.parent.position.y) >= 0.5f)
         {
-            transform.position = (pos);
+            transform.localPosition = pos;
             transform.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
         }
     }
@@ -846,13 +846,9 @@ public class ActionMonster : MonoBehaviour
         }
     }
 
-    /// <summary>
-    /// Only an object named exactly "Enemy1" animates, so clones ("Enemy1(Clone)") keep their
-    /// animator state unchanged.
-    /// </summary>
     void playAnimation()
     {
-        if (transform.name == "Enemy1")
+        if (transform.name == "Enemy1" || transform.name == "Enemy1(Clone)")
         {
             // Each flag is set only when the other is off, so both animator bools are never true
             // together.

@@ -31,6 +31,23 @@ public class Scene
         Input.SetKey(key, false);
     }
 
+    /// <summary>A monster whose behaviour is chosen by its name, as ActionMonster reads it.</summary>
+    protected static MonsterData Monster(string name, float x, float y, params GameObject[] shots)
+    {
+        var data = Thing(name, "Enemy", x, y).AddComponent<MonsterData>();
+        data.objBullet = shots;
+        data.gameObject.AddComponent<Animator>();
+        data.gameObject.AddComponent<ActionMonster>();
+        return data;
+    }
+
+    protected static GameObject Prefab(string name, string tag)
+    {
+        var prefab = Thing(name, tag, 0, 0);
+        Engine.Prefab(prefab);
+        return prefab;
+    }
+
     protected static GameObject Thing(string name, string tag, float x, float y, float size = 0, bool trigger = true)
     {
         var thing = Program.Thing(name, tag, x, y);
