@@ -55,7 +55,9 @@ public static class Program
         me.ObjCheckGroundLeft = Child("ObjCheckGroundLeft", -0.35f, 0);
         me.ObjCheckGroundRight = Child("ObjCheckGroundRight", 0.35f, 0);
         me.Marker = Child("Marker", 0.4f, 0.1f);
+        // Each sound object plays when it is switched on, so all start off.
         me.Sound = new[] { Child("StepSound", 0, 0).gameObject, Child("JumpSound", 0, 0).gameObject, Child("LandSound", 0, 0).gameObject };
+        foreach (var sound in me.Sound) sound.SetActive(false);
 
         var filter = new GameObject("redfilter");
         filter.SetActive(false);

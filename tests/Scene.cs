@@ -21,6 +21,8 @@ public class Scene
         Engine.Run(0.1f);
     }
 
+    protected Rigidbody2D Body => player.GetComponent<Rigidbody2D>();
+    protected Animator Anim => player.GetComponent<Animator>();
     protected float X => player.transform.position.x;
     protected float Y => player.transform.position.y;
 

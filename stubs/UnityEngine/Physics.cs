@@ -90,15 +90,18 @@ namespace UnityEngine
                 Box me = own.Box(), other = wall.Box();
                 var o = me.Overlap(other);
                 if (o.x <= 0 || o.y <= 0) continue;
+                // Pushed out along the shallower axis; a speed into the box stops.
                 if (o.x < o.y)
                 {
-                    transform.position += new Vector3(me.centre.x < other.centre.x ? -o.x : o.x, 0, 0);
-                    velocity.x = 0;
+                    float side = me.centre.x < other.centre.x ? -1 : 1;
+                    transform.position += new Vector3(side * o.x, 0, 0);
+                    if (velocity.x * side < 0) velocity.x = 0;
                 }
                 else
                 {
-                    transform.position += new Vector3(0, me.centre.y < other.centre.y ? -o.y : o.y, 0);
-                    velocity.y = 0;
+                    float side = me.centre.y < other.centre.y ? -1 : 1;
+                    transform.position += new Vector3(0, side * o.y, 0);
+                    if (velocity.y * side < 0) velocity.y = 0;
                 }
             }
         }
