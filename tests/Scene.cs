@@ -38,6 +38,8 @@ public class Scene
     {
         var data = Thing(name, "Enemy", x, y).AddComponent<MonsterData>();
         data.objBullet = shots;
+        data.Mspeed = 1;
+        data.timmer = 1;
         data.gameObject.AddComponent<Animator>();
         data.gameObject.AddComponent<ActionMonster>();
         return data;
