@@ -4,9 +4,9 @@ using Xunit;
 public class EnemyTests : Scene
 {
     [Fact]
-    public void BulletNamedThreeTakesThreeHpAndKillsAtZero()
+    public void TriggerOrSolidBulletNamedThreeTakesThreeHpAndKillsAtZero()
     {
-        var monster = Thing("Monster", "Enemy", 5, 0.5f, 1);
+        var monster = Thing("Monster", "Enemy", 5, 0.5f, 1, false);
         var data = monster.AddComponent<MonsterData>();
         data.hp = 5;
         monster.AddComponent<DamageReciver>();
@@ -14,7 +14,7 @@ public class EnemyTests : Scene
         Thing("3", "Bullet", 5, 0.5f, 0.2f);
         Engine.Frame();
         Assert.Equal(2, data.hp);
-        Thing("3", "Bullet", 5, 0.5f, 0.2f);
+        Thing("3", "Bullet", 5, 0.5f, 0.2f, false);
         Engine.Frame();
         Assert.True(monster == null);
     }

@@ -159,7 +159,7 @@ public class PlayerTests : Scene
     }
 
     [Fact]
-    public void LadderClimbsUpAndDownWithoutGravityUntilLeft()
+    public void LadderClimbsUpAndDownWithoutGravityJumpsOffAndIsLeft()
     {
         var ladder = Thing("Ladder", "Ladder", 0.3f, 2, 0);
         Program.Box(ladder, 0.4f, 4, true);
@@ -177,6 +177,8 @@ public class PlayerTests : Scene
         Engine.Run(0.2f);
         Assert.True(Y < y);
         Input.SetKey(KeyCode.S, false);
+        Press(KeyCode.Space);
+        Assert.Equal(data.playerStat.JumpForce, Body.velocity.y);
         player.transform.position = new Vector3(3, 0.5f, 0);
         Engine.Run(0.1f);
         Assert.Equal(1, Body.gravityScale);
