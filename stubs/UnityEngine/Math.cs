@@ -105,7 +105,7 @@ namespace UnityEngine
 
     public struct LayerMask
     {
-        public static int NameToLayer(string name) => Array.IndexOf(names, name) is var i && i >= 0 && names[i] != "" ? i : -1;
+        public static int NameToLayer(string name) => name == "" ? -1 : Array.IndexOf(names, name);
         static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI", "", "", "", "ground" };
     }
 }

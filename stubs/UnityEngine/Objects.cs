@@ -71,9 +71,8 @@ namespace UnityEngine
         static void CopyFields(object from, object to, Dictionary<Object, Object> map)
         {
             if (from is Behaviour b) ((Behaviour)to).enabled = b.enabled;
-            for (var t = from.GetType(); t != typeof(object) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+            for (var t = from.GetType(); t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
             {
-                if (t == typeof(MonoBehaviour)) break;
                 bool engineType = t.Assembly == typeof(Object).Assembly;
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {

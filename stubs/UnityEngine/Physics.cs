@@ -57,7 +57,10 @@ namespace UnityEngine
             get
             {
                 for (var t = transform; t != null; t = t.parent)
-                    if (t.GetComponent<Rigidbody2D>() is Rigidbody2D r && r != null) return r;
+                {
+                    var r = t.GetComponent<Rigidbody2D>();
+                    if (r != null) return r;
+                }
                 return null;
             }
         }
