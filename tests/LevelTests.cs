@@ -130,7 +130,7 @@ public class LevelTests : Scene
     }
 
     [Fact]
-    public void PlatformWaitsForTheFeetThenBouncesBetweenWalls()
+    public void PlatformWaitsForTheFeetOrStartsUnderSnowMoveAutoThenBouncesBetweenWalls()
     {
         var platform = Thing("Platform", "Untagged", 0, 3).transform;
         var sensor = Thing("Sensor", "Untagged", 0, 3, 0.5f);
@@ -147,10 +147,15 @@ public class LevelTests : Scene
         detect.objCheckGround4 = Check(0.5f);
         detect.objCheckGround2 = Check(0.7f);
         sensor.AddComponent<MoveWhentouch>().Speed = 1;
+        var auto = Thing("SnowMoveAuto", "Untagged", 0, 6).transform;
+        var autoSensor = Thing("Sensor", "Untagged", 0, 6, 0.5f);
+        autoSensor.transform.parent = auto;
+        autoSensor.AddComponent<MoveWhentouch>().Speed = 1;
         Program.BuildGround(new Vector3(2.5f, 3, 0), new Vector3(1, 1, 1));
         Program.BuildGround(new Vector3(-2.5f, 3, 0), new Vector3(1, 1, 1));
         Engine.Run(0.2f);
         Assert.Equal(0, platform.position.x);
+        Assert.True(auto.position.x > 0.1f);
         player.transform.position = new Vector3(0, 3.6f, 0);
         Engine.Run(1);
         Assert.True(platform.position.x > 0.9f);

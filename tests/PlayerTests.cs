@@ -229,4 +229,18 @@ public class PlayerTests : Scene
         stair.Stairwalk();
         Assert.False(upper.isTrigger);
     }
+
+    [Fact]
+    public void UpperLadderLeadsDownTheLadderItBelongsTo()
+    {
+        var ladder = Thing("Ladder", "Ladder", 0.3f, -2);
+        var stair = ladder.AddComponent<stairController>();
+        stair.player = player.transform;
+        stair.UpperStair = Program.Box(Thing("UpperStair", "Untagged", 5, 0), 1, 0.2f, false);
+        Thing("Top", "UpperLadder", 0.3f, 0.5f, 0.5f).transform.parent = ladder.transform;
+        Engine.Frame();
+        Press(KeyCode.S);
+        Assert.Equal(0.3f, X, 3);
+        Assert.True(stair.UpperStair.isTrigger);
+    }
 }
