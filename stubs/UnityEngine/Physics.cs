@@ -155,7 +155,7 @@ namespace UnityEngine
         internal static void Step()
         {
             foreach (var body in GameObject.Active.Select(o => o.GetComponent<Rigidbody2D>()).Where(r => r != null).ToList())
-                if (body.gameObject.activeInHierarchy) body.Step();
+                body.Step();
             var all = Colliders();
             var now = new List<(Collider2D a, Collider2D b, bool trigger)>();
             for (int i = 0; i < all.Count; i++)
