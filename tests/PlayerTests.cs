@@ -133,6 +133,11 @@ public class PlayerTests : Scene
         Thing("9", "EnemyBullet", X, Y, 0.2f);
         Engine.Frame();
         Assert.Equal(2, data.playerStat.HP);
+        Engine.Run(1);
+        float x = X;
+        Engine.Frame();
+        Assert.Equal(0, Body.velocity.x);
+        Assert.Equal(x, X);
     }
 
     [Fact]

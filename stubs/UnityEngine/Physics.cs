@@ -105,6 +105,8 @@ namespace UnityEngine
                     float side = me.centre.y < other.centre.y ? -1 : 1;
                     transform.position += new Vector3(0, side * o.y, 0);
                     if (velocity.y * side < 0) velocity.y = 0;
+                    // Resting on the box: friction (Unity's default 0.4) slows x toward 0.
+                    if (side > 0) velocity.x = MathF.Sign(velocity.x) * MathF.Max(0, Mathf.Abs(velocity.x) - 0.4f * 9.81f * gravityScale * Time.deltaTime);
                 }
             }
         }
