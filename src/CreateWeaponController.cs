@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Fires the player's ranged weapon: a copy of the shot prefab at the marker, turned the way the
-/// player faces and named with the player's Atk, which DamageReciver reads as the damage.
+/// Fires the player's ranged weapon: a copy of the shot prefab at the marker, named with the
+/// player's Atk, which DamageReciver reads as the damage. The shot's bullet script turns it by its
+/// side of the player.
 /// </summary>
 public class CreateWeaponController : MonoBehaviour {
     PlayerData data;
@@ -11,10 +12,6 @@ public class CreateWeaponController : MonoBehaviour {
     }
     public void CreateBullet(Transform Marker, Transform bullet, bool isright) {
         Transform shot = Instantiate(bullet, Marker.position, Quaternion.identity);
-        // Only the sign of the x scale changes, as Player turns itself.
-        Vector3 scale = shot.localScale;
-        scale.x = isright ? Mathf.Abs(scale.x) : -Mathf.Abs(scale.x);
-        shot.localScale = scale;
         shot.name = data.playerStat.Atk.ToString();
     }
 }

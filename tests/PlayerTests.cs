@@ -41,6 +41,7 @@ public class PlayerTests : Scene
         x = left.transform.position.x;
         Engine.Run(0.2f);
         Assert.True(left.transform.position.x < x);
+        Assert.True(left.transform.localScale.x < 0 && orb.transform.localScale.x > 0);
     }
 
     [Fact]
