@@ -19,9 +19,8 @@ public class stairController : MonoBehaviour {
     {
         if(player.transform.position.y > UpperStair.transform.position.y)
         {
-            // Holding off the solid state in the frame S is pressed lets the player drop through
-            // from above.
-            if (!Input.GetKeyDown (KeyCode.S))
+            // Holding off the solid state while S is held lets the player drop through from above.
+            if (!Input.GetKey (KeyCode.S))
             {
                 UpperStair.isTrigger = false;
             }

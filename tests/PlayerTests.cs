@@ -217,19 +217,23 @@ public class PlayerTests : Scene
     }
 
     [Fact]
-    public void StairIsSolidAboveExceptInTheFrameSIsPressedAndPassableBelow()
+    public void StairIsSolidAboveUntilSIsHeldToDropThroughAndPassableBelow()
     {
-        var stair = Thing("Stair", "Untagged", 5, 0).AddComponent<stairController>();
+        var ladder = Thing("Ladder", "Ladder", 3, 1);
+        var stair = ladder.AddComponent<stairController>();
         stair.player = player.transform;
-        var upper = Program.Box(Thing("UpperStair", "Untagged", 5, 1), 1, 0.2f, true);
+        var upper = Program.BuildGround(new Vector3(3, 2, 0), new Vector3(1, 0.2f, 1)).GetComponent<BoxCollider2D>();
         stair.UpperStair = upper;
+        Thing("Top", "UpperLadder", 3, 2.5f, 0.5f).transform.parent = ladder.transform;
         Engine.Frame();
         Assert.True(upper.isTrigger);
-        upper.transform.position = new Vector3(5, 0, 0);
-        Press(KeyCode.S);
-        Assert.True(upper.isTrigger);
-        Engine.Frame();
+        player.transform.position = new Vector3(3, 2.6f, 0);
+        Engine.Run(0.2f);
         Assert.False(upper.isTrigger);
+        Assert.Equal(2.6f, Y, 2);
+        Input.SetKey(KeyCode.S, true);
+        Engine.Run(0.5f);
+        Assert.True(Y < 2);
         stair.StairClimb();
         Assert.True(upper.isTrigger);
         stair.Stairwalk();
