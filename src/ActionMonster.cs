@@ -40,6 +40,7 @@ public class ActionMonster : MonoBehaviour
         anim = GetComponent<Animator>();
         GetData = GetComponent<MonsterData>();
         timeDelay = 0;
+        pos = transform.localPosition;
     }
 
     // Update is called once per frame

@@ -26,12 +26,13 @@ public class EnemyTests : Scene
         var prefab = Monster("Enemy5", 0, 0).gameObject;
         prefab.AddComponent<Rigidbody2D>().gravityScale = 0;
         Engine.Prefab(prefab);
-        var enemy = Object.Instantiate(prefab, nest.transform.position, Quaternion.identity);
+        var spot = new Vector3(0, -2.9f, 0);
+        var enemy = Object.Instantiate(prefab, spot, Quaternion.identity);
         enemy.transform.parent = nest.transform;
         Engine.Run(0.06f);
-        Assert.True(enemy.transform.position.y > -3);
+        Assert.True(enemy.transform.position.y > spot.y);
         Engine.Frame();
-        Assert.Equal(nest.transform.position, enemy.transform.position);
+        Assert.Equal(spot, enemy.transform.position);
     }
 
     [Fact]
