@@ -72,6 +72,16 @@ public class Player : MonoBehaviour {
     /// </summary>
     void Update () {
         if (mydata.State != PlayerData.statePlayer.Die) {
+            // Presses and releases are read every rendered frame, since a frame may run no physics
+            // step.
+            if (Input.GetKeyDown(KeyCode.Space))
+            {
+                isSpaceDown = true;
+            }
+            if (Input.GetKeyUp(KeyCode.Space))
+            {
+                isSpaceDown = false;
+            }
             playAnimation();
             groundCheck();
             playerShot();
@@ -249,16 +259,8 @@ public class Player : MonoBehaviour {
     }
     bool isSpaceDown;
     void playerJump() {
-        // isSpaceDown marks a fresh press. A wall jump uses it up, so holding Space can't chain
-        // wall jumps.
-        if (Input.GetKeyDown(KeyCode.Space))
-        {
-            isSpaceDown = true;
-        }
-        if (Input.GetKeyUp(KeyCode.Space))
-        {
-            isSpaceDown = false;
-        }
+        // isSpaceDown marks a fresh press, read in Update. A wall jump uses it up, so holding Space
+        // can't chain wall jumps.
         if ((Input.GetKey(KeyCode.Space) && !checkGotHit1 && mydata.PlayerUnlock.Jump == true)) {
             if (checkLadder && isjumponladder == true) {
                 checkLadder = false;

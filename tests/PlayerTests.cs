@@ -68,7 +68,8 @@ public class PlayerTests : Scene
         player.transform.position = new Vector3(0.2f, 3, 0);
         Input.SetKey(KeyCode.D, true);
         Engine.Run(0.1f);
-        Press(KeyCode.Space);
+        Input.SetKey(KeyCode.Space, true);
+        Engine.Run(0.04f);
         Assert.True(Body.velocity.x < 0 && Body.velocity.y > 20);
     }
 
