@@ -573,7 +573,7 @@ public class Player : MonoBehaviour {
     }
     void gotHit(GameObject other) {
         CheckDie();
-        if (mydata.State != PlayerData.statePlayer.Die) {
+        if (mydata.State != PlayerData.statePlayer.Die && !die) {
             mydata.PlayerUnlock.control = true;
             // Knockback pushes away from the hitter: 30 sideways (50 while moving) and always 100
             // up. qi allows one push until gotHits resets it 0.3 s later.
