@@ -32,8 +32,7 @@ public class PoisonMushroom : MonoBehaviour
     {
         if (player != null && player.GetComponent<Player>() != null)
         {
-            // Releases the hit state about 0.3 s after the first damage tick; DelayRelese is never
-            // reset, so later ticks clear checkGotHit1 on the next frame.
+            // Releases the hit state about 0.3 s after each damage tick.
             if (Relesehit)
             {
                 DelayRelese -= Time.deltaTime;
@@ -41,6 +40,8 @@ public class PoisonMushroom : MonoBehaviour
             if (DelayRelese <= 0)
             {
                 player.GetComponent<Player>().checkGotHit1 = false;
+                Relesehit = false;
+                DelayRelese = 0.3f;
             }
             if (Delay)
             {
