@@ -16,7 +16,7 @@ public class bullet : MonoBehaviour {
 	void Start () {
         // A leading "/" makes Find look for a root object named Player.
         objPlayer = transform.Find("/Player");
-        if(objPlayer.position.x > transform.position.x)
+        if(objPlayer != null && objPlayer.position.x > transform.position.x)
         {
             transform.localScale = new Vector3(-transform.localScale.x,transform.localScale.y,transform.localScale.z);
         }
@@ -39,7 +39,7 @@ public class bullet : MonoBehaviour {
         }
 
         // Shots more than 3.1 units from the player are removed; objects tagged Item are kept.
-        if (Vector2.Distance(transform.position, objPlayer.position) > 3.1 && transform.gameObject.tag != "Item") {
+        if (objPlayer != null && Vector2.Distance(transform.position, objPlayer.position) > 3.1 && transform.gameObject.tag != "Item") {
             Destroy(gameObject);
         }
     }
