@@ -65,8 +65,8 @@ public class movedirection : MonoBehaviour
 
         if (Input.GetKeyUp(KeyCode.W) || Input.GetKeyUp(KeyCode.S))
         {
-            // Each key release starts its own timer, so an earlier timer can hide the marker while
-            // a key is still held.
+            // Each key release restarts the timer, so the marker hides 3 seconds after the last one.
+            StopAllCoroutines();
             StartCoroutine(DisDirect());
         }
 

@@ -122,7 +122,7 @@ public class ScreenTests : Scene
         Engine.Run(0.2f);
         Assert.InRange(arrow.localEulerAngles.z, 49.8f, 50);
         Input.SetKey(KeyCode.S, false);
-        Engine.Run(2.7f);
+        Engine.Run(2.9f);
         Assert.True(direct.activeSelf);
         Engine.Run(0.2f);
         Assert.False(direct.activeSelf);

@@ -180,6 +180,7 @@ namespace UnityEngine
         public void StartCoroutine(IEnumerator routine) => Engine.Step(new Engine.Routine { owner = this, body = routine });
         /// <summary>Starts the coroutine method of that name, private ones too.</summary>
         public void StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.Method(GetType(), methodName).Invoke(this, null));
+        public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
         public void Invoke(string methodName, float time) => Engine.timed.Add((Engine.time + time, () => { if (!destroyed) Engine.Send(this, methodName, null); }));
     }
 
