@@ -573,8 +573,9 @@ public class Player : MonoBehaviour {
     }
     void gotHit(GameObject other) {
         CheckDie();
-        if (mydata.State != PlayerData.statePlayer.Die && !die) {
-            mydata.PlayerUnlock.control = true;
+        if (mydata.State != PlayerData.statePlayer.Die) {
+            // A hit that kills leaves control off.
+            mydata.PlayerUnlock.control = !die;
             // Knockback pushes away from the hitter: 30 sideways (50 while moving) and always 100
             // up. qi allows one push until gotHits resets it 0.3 s later.
             int y = 30;

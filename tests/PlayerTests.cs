@@ -163,6 +163,17 @@ public class PlayerTests : Scene
         Assert.Equal(6, data.playerStat.HP);
         Assert.Equal(3, data.playerStat.MoveSpeed);
         Assert.True(data.PlayerUnlock.control);
+
+        var shot = Thing("6", "EnemyBullet", X, Y, 0.2f);
+        Engine.Frame();
+        Assert.Equal(0, data.playerStat.HP);
+        Assert.False(data.PlayerUnlock.control);
+        shot.transform.position = new Vector3(9, 1, 0);
+        Engine.Run(1.6f);
+        Assert.Equal(6, data.playerStat.HP);
+        Press(KeyCode.Space);
+        Engine.Run(0.1f);
+        Assert.True(Y > 0.6f);
     }
 
     [Fact]
