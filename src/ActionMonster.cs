@@ -4,11 +4,11 @@ public class ActionMonster : MonoBehaviour
 {
     Animator anim;
     GameObject findPlayer;
-    int i;
+    int phase;
     Vector3 pos;
-    MonsterData GetData;
+    MonsterData data;
     float timeDelay;
-    float checkPosition = 0;
+    float distanceX = 0;
 
     [SerializeField] private Transform objCheckGround;
     public Transform bigfriend;
@@ -38,7 +38,7 @@ public class ActionMonster : MonoBehaviour
     void Start()
     {
         anim = GetComponent<Animator>();
-        GetData = GetComponent<MonsterData>();
+        data = GetComponent<MonsterData>();
         timeDelay = 0;
         pos = transform.localPosition;
     }
@@ -51,7 +51,7 @@ public class ActionMonster : MonoBehaviour
         findPlayer = GameObject.Find("Player");
         // Horizontal gap only; several behaviours use this as their trigger range and check height
         // separately.
-        checkPosition = Mathf.Abs(transform.position.x - findPlayer.transform.position.x);
+        distanceX = Mathf.Abs(transform.position.x - findPlayer.transform.position.x);
 
         // Behaviour is chosen by object name; Instantiate appends "(Clone)", so both forms are
         // matched for each type.
@@ -146,7 +146,7 @@ public class ActionMonster : MonoBehaviour
                     else {
                         GetComponent<Rigidbody2D>().velocity = new Vector2(2f, 2f);
                     }
-                    timeDelay = GetData.timmer;
+                    timeDelay = data.timmer;
                 }
             }
         }
@@ -178,7 +178,7 @@ public class ActionMonster : MonoBehaviour
             }
             // Reset outside the range checks, so the range test runs once per cooldown rather than
             // every frame.
-            timeDelay = GetData.timmer;
+            timeDelay = data.timmer;
         }
     }
 
@@ -200,10 +200,10 @@ public class ActionMonster : MonoBehaviour
 
                 if (timeDelay <= 0)
                 {
-                    var instance = Instantiate(GetData.objBullet[0], transform.position, transform.rotation);
+                    var instance = Instantiate(data.objBullet[0], transform.position, transform.rotation);
                     // The name carries the damage value for DamageReciver.
                     instance.name = (caldmg()).ToString();
-                    timeDelay = GetData.timmer;
+                    timeDelay = data.timmer;
                 }
             }
         }
@@ -239,7 +239,7 @@ public class ActionMonster : MonoBehaviour
     /// </summary>
     void Enemy7()
     {
-        if (checkPosition <= 1)    //ระยะ trigger ให้หันหน้ามาทางผู้เล่น
+        if (distanceX <= 1)    //ระยะ trigger ให้หันหน้ามาทางผู้เล่น
         {
             if (Mathf.Abs(transform.position.y - findPlayer.transform.position.y) <= 1)
             {
@@ -265,21 +265,21 @@ public class ActionMonster : MonoBehaviour
 
                 if (timeDelay <= 0)
                 {
-                    // i toggles the phase: 0 starts an attack and arms one shot, 1 ends it.
-                    if (i == 0)
+                    // Phase 0 starts an attack and arms one shot, phase 1 ends it.
+                    if (phase == 0)
                     {
                         shotLimit = true;
                         Def = false;
                         Atk = true;
-                        i++;
+                        phase++;
                     }
 
-                    else if (i == 1)
+                    else if (phase == 1)
                     {
                         Atk = false;
-                        i = 0;
+                        phase = 0;
                     }
-                    timeDelay = GetData.timmer;
+                    timeDelay = data.timmer;
                 }
                 // Fires once per attack phase, when 2 seconds or less remain. For example, with
                 // timmer = 3 the shot comes about 1 second into the phase.
@@ -312,7 +312,7 @@ public class ActionMonster : MonoBehaviour
                         pos.y -= ((Random.Range(0, 100) % 10) * 0.02f);
                     }
 
-                    var instance = Instantiate(GetData.objBullet[2], pos, Quaternion.identity);
+                    var instance = Instantiate(data.objBullet[2], pos, Quaternion.identity);
                     
                     // The bullet points from a spot 0.2 above the enemy through its jittered spawn
                     // point, so the jitter also spreads the firing angle.
@@ -346,12 +346,12 @@ public class ActionMonster : MonoBehaviour
                     Vector3 scale = transform.localScale;
                     scale.x = 1;
                     transform.localScale = scale;
-                    Vector2 pos = Vector2.right * Time.deltaTime * (-1) * GetData.Mspeed;
+                    Vector2 pos = Vector2.right * Time.deltaTime * (-1) * data.Mspeed;
                     transform.Translate(pos);
                 }
                 else
                 {
-                    transform.Translate(Vector2.right * Time.deltaTime * GetData.Mspeed);
+                    transform.Translate(Vector2.right * Time.deltaTime * data.Mspeed);
                     Vector3 scale = transform.localScale;
                     scale.x = -1;
                     transform.localScale = scale;
@@ -391,14 +391,14 @@ public class ActionMonster : MonoBehaviour
                     Vector3 scale = transform.localScale;
                     scale.x = 1;
                     transform.localScale = scale;
-                    transform.Translate(Vector2.right * Time.deltaTime * (-1) * GetData.Mspeed);
+                    transform.Translate(Vector2.right * Time.deltaTime * (-1) * data.Mspeed);
                 }
                 else
                 {
                     Vector3 scale = transform.localScale;
                     scale.x = -1;
                     transform.localScale = scale;
-                    transform.Translate(Vector2.right * Time.deltaTime * (1f) * GetData.Mspeed);
+                    transform.Translate(Vector2.right * Time.deltaTime * (1f) * data.Mspeed);
                 }
             }
         }
@@ -430,14 +430,14 @@ public class ActionMonster : MonoBehaviour
             Vector3 scale = transform.localScale;
             scale.x = -1;
             transform.localScale = scale;
-            transform.Translate(Vector2.right * Time.deltaTime * (1f) * GetData.Mspeed);
+            transform.Translate(Vector2.right * Time.deltaTime * (1f) * data.Mspeed);
         }
         else
         {
             Vector3 scale = transform.localScale;
             scale.x = 1;
             transform.localScale = scale;
-            transform.Translate(Vector2.right * Time.deltaTime * (-1) * GetData.Mspeed);
+            transform.Translate(Vector2.right * Time.deltaTime * (-1) * data.Mspeed);
         }
     }
 
@@ -456,19 +456,19 @@ public class ActionMonster : MonoBehaviour
                     Vector3 scale = transform.localScale;
                     scale.x = 1;
                     transform.localScale = scale;
-                    transform.Translate(Vector2.right * Time.deltaTime * (-1) * GetData.Mspeed);
+                    transform.Translate(Vector2.right * Time.deltaTime * (-1) * data.Mspeed);
                 }
                 else
                 {
                     Vector3 scale = transform.localScale;
                     scale.x = -1;
                     transform.localScale = scale;
-                    transform.Translate(Vector2.right * Time.deltaTime * (1f) * GetData.Mspeed);
+                    transform.Translate(Vector2.right * Time.deltaTime * (1f) * data.Mspeed);
                 }
             }
         }
 
-        if (GetData.hp <= 0)
+        if (data.hp <= 0)
         {
             if (!heal)
             {
@@ -494,7 +494,7 @@ public class ActionMonster : MonoBehaviour
     /// </summary>
     void Enemy11()
     {
-        if (GetData.hp > 3)
+        if (data.hp > 3)
         {
             if ((Mathf.Abs(transform.position.x - findPlayer.transform.position.x) <= 1))
             {
@@ -505,14 +505,14 @@ public class ActionMonster : MonoBehaviour
                         Vector3 scale = transform.localScale;
                         scale.x = 1;
                         transform.localScale = scale;
-                        transform.Translate(Vector2.right * Time.deltaTime * (-1) * GetData.Mspeed);
+                        transform.Translate(Vector2.right * Time.deltaTime * (-1) * data.Mspeed);
                     }
                     else
                     {
                         Vector3 scale = transform.localScale;
                         scale.x = -1;
                         transform.localScale = scale;
-                        transform.Translate(Vector2.right * Time.deltaTime * (1f) * GetData.Mspeed);
+                        transform.Translate(Vector2.right * Time.deltaTime * (1f) * data.Mspeed);
                     }
                 }
             }
@@ -544,7 +544,7 @@ public class ActionMonster : MonoBehaviour
 
         // Within 1.5 units and not more than 1 unit below the player: shoots once, then moves
         // until a ground check hits, which re-arms the shot.
-        if (checkPosition <= 1.5)    //ระยะ trigger ให้ยิง
+        if (distanceX <= 1.5)    //ระยะ trigger ให้ยิง
         {
             if (transform.position.y - findPlayer.transform.position.y > -1)
             {
@@ -552,12 +552,12 @@ public class ActionMonster : MonoBehaviour
                 {
                     if (findPlayer.transform.position.x >= transform.position.x)
                     {
-                        var instance = Instantiate(GetData.objBullet[1], transform.position, Quaternion.identity);  //ยิง กระสุน ออกไป
+                        var instance = Instantiate(data.objBullet[1], transform.position, Quaternion.identity);  //ยิง กระสุน ออกไป
                         instance.name = caldmg().ToString();
                     }
                     else
                     {
-                        var instance = Instantiate(GetData.objBullet[0], transform.position, Quaternion.identity);
+                        var instance = Instantiate(data.objBullet[0], transform.position, Quaternion.identity);
                         instance.name = caldmg().ToString();
                     }
                     canShoot = false;
@@ -573,14 +573,14 @@ public class ActionMonster : MonoBehaviour
                             Vector3 scale = transform.localScale;
                             scale.x = 1;
                             transform.localScale = scale;
-                            transform.Translate(Vector2.right * Time.deltaTime * (1) * GetData.Mspeed);
+                            transform.Translate(Vector2.right * Time.deltaTime * (1) * data.Mspeed);
                         }
                         else
                         {
                             Vector3 scale = transform.localScale;
                             scale.x = -1;
                             transform.localScale = scale;
-                            transform.Translate(Vector2.right * Time.deltaTime * (-1) * GetData.Mspeed);
+                            transform.Translate(Vector2.right * Time.deltaTime * (-1) * data.Mspeed);
                         }
                     }
                     else if (groundradius || groundradius2)
@@ -599,7 +599,7 @@ public class ActionMonster : MonoBehaviour
     void Enemy1()
     {
 
-        if (checkPosition <= 1.5)    //ระยะ trigger ให้หันหน้ามาทางผู้เล่น
+        if (distanceX <= 1.5)    //ระยะ trigger ให้หันหน้ามาทางผู้เล่น
         {
             Vector3 scale;
             if ((transform.position.x - findPlayer.transform.position.x) > 0) //if you attack the enemy back, the enemy will confront you
@@ -621,33 +621,33 @@ public class ActionMonster : MonoBehaviour
 
             if (timeDelay <= 0)
             {
-                if (i == 0)
+                if (phase == 0)
                 {
                     shotLimit = true;
                     Def = false;
                     Atk = true;
-                    i++;
+                    phase++;
                 }
 
-                else if (i == 1)
+                else if (phase == 1)
                 {
                     Atk = false;
                     // Unlike Enemy7, this sets Def on phase end so the defend animation plays.
                     Def = true;
-                    i = 0;
+                    phase = 0;
                 }
-                timeDelay = GetData.timmer;
+                timeDelay = data.timmer;
             }
             if (timeDelay <= 2 && shotLimit && Atk)
             {
                 if (findPlayer.transform.position.x >= transform.position.x)
                 {
-                    var instance = Instantiate(GetData.objBullet[1], transform.position, Quaternion.identity);
+                    var instance = Instantiate(data.objBullet[1], transform.position, Quaternion.identity);
                     instance.name = caldmg().ToString();
                 }
                 else
                 {
-                    var instance = Instantiate(GetData.objBullet[0], transform.position, Quaternion.identity);
+                    var instance = Instantiate(data.objBullet[0], transform.position, Quaternion.identity);
                     instance.name = caldmg().ToString();
                 }
                 shotLimit = false;
@@ -668,12 +668,12 @@ public class ActionMonster : MonoBehaviour
                     Vector3 scale = transform.localScale;
                     scale.x = 1;
                     transform.localScale = scale;
-                    Vector2 pos = Vector2.right * Time.deltaTime * (-1) * GetData.Mspeed;
+                    Vector2 pos = Vector2.right * Time.deltaTime * (-1) * data.Mspeed;
                     transform.Translate(pos);
                 }
                 else
                 {
-                    transform.Translate(Vector2.right * Time.deltaTime * GetData.Mspeed);
+                    transform.Translate(Vector2.right * Time.deltaTime * data.Mspeed);
                     Vector3 scale = transform.localScale;
                     scale.x = -1;
                     transform.localScale = scale;
@@ -745,11 +745,11 @@ public class ActionMonster : MonoBehaviour
                 Vector3 scale = transform.localScale;
                 scale.x = 1;
                 transform.localScale = scale;
-                transform.Translate(Vector2.right * Time.deltaTime * (-1) * GetData.Mspeed);
+                transform.Translate(Vector2.right * Time.deltaTime * (-1) * data.Mspeed);
             }
             else
             {
-                transform.Translate(Vector2.right * Time.deltaTime * GetData.Mspeed);
+                transform.Translate(Vector2.right * Time.deltaTime * data.Mspeed);
                 Vector3 scale = transform.localScale;
                 scale.x = -1;
                 transform.localScale = scale;
@@ -757,11 +757,11 @@ public class ActionMonster : MonoBehaviour
 
             if ((transform.position.y - findPlayer.transform.position.y) > 0)
             {
-                transform.Translate(Vector2.up * Time.deltaTime * (-1) * GetData.Mspeed);
+                transform.Translate(Vector2.up * Time.deltaTime * (-1) * data.Mspeed);
             }
             else
             {
-                transform.Translate(Vector2.up * Time.deltaTime * (1f) * GetData.Mspeed);
+                transform.Translate(Vector2.up * Time.deltaTime * (1f) * data.Mspeed);
             }
         }
 
@@ -790,11 +790,11 @@ public class ActionMonster : MonoBehaviour
                     Vector3 scale = transform.localScale;
                     scale.x = 1;
                     transform.localScale = scale;
-                    transform.Translate(Vector2.right * Time.deltaTime * (-1) * GetData.Mspeed);
+                    transform.Translate(Vector2.right * Time.deltaTime * (-1) * data.Mspeed);
                 }
                 else
                 {
-                    transform.Translate(Vector2.right * Time.deltaTime * GetData.Mspeed);
+                    transform.Translate(Vector2.right * Time.deltaTime * data.Mspeed);
                     Vector3 scale = transform.localScale;
                     scale.x = -1;
                     transform.localScale = scale;
@@ -802,35 +802,35 @@ public class ActionMonster : MonoBehaviour
 
                 if ((transform.position.y - findPlayer.transform.position.y) > 0)
                 {
-                    transform.Translate(Vector2.up * Time.deltaTime * (-1) * GetData.Mspeed);
+                    transform.Translate(Vector2.up * Time.deltaTime * (-1) * data.Mspeed);
                 }
                 else
                 {
-                    transform.Translate(Vector2.up * Time.deltaTime * (1f) * GetData.Mspeed);
+                    transform.Translate(Vector2.up * Time.deltaTime * (1f) * data.Mspeed);
                 }
             }
         }
     }
 
     /// <summary>
-    /// Recomputes checkPosition, which already holds the same value from Update.
+    /// Recomputes distanceX, which already holds the same value from Update.
     /// </summary>
     void TestMove()
     {
-        checkPosition = Mathf.Abs(transform.position.x - findPlayer.transform.position.x);
+        distanceX = Mathf.Abs(transform.position.x - findPlayer.transform.position.x);
 
-        if (checkPosition <= 1)    //ระยะ trigger ให้หันหน้ามาทางผู้เล่น
+        if (distanceX <= 1)    //ระยะ trigger ให้หันหน้ามาทางผู้เล่น
         {
             if ((transform.position.x - findPlayer.transform.position.x) > 0) //if you attack the enemy back, the enemy will confront you
             {
                 Vector3 scale = transform.localScale;
                 scale.x = 1;
                 transform.localScale = scale;
-                transform.Translate(Vector2.right * Time.deltaTime * (-1) * GetData.Mspeed);
+                transform.Translate(Vector2.right * Time.deltaTime * (-1) * data.Mspeed);
             }
             else
             {
-                transform.Translate(Vector2.right * Time.deltaTime * GetData.Mspeed);
+                transform.Translate(Vector2.right * Time.deltaTime * data.Mspeed);
                 Vector3 scale = transform.localScale;
                 scale.x = -1;
                 transform.localScale = scale;
@@ -838,11 +838,11 @@ public class ActionMonster : MonoBehaviour
 
             if ((transform.position.y - findPlayer.transform.position.y) > 0)
             {
-                transform.Translate(Vector2.up * Time.deltaTime * (-1) * GetData.Mspeed);
+                transform.Translate(Vector2.up * Time.deltaTime * (-1) * data.Mspeed);
             }
             else
             {
-                transform.Translate(Vector2.up * Time.deltaTime * (1f) * GetData.Mspeed);
+                transform.Translate(Vector2.up * Time.deltaTime * (1f) * data.Mspeed);
             }
         }
     }

@@ -6,11 +6,11 @@ using UnityEngine.UI;
 public class DamageReciver : MonoBehaviour {
 	GameObject findPlayer;
 	ActionMonster getFromAction;
-	MonsterData GetData;
+	MonsterData data;
 	int qi;
 	// Use this for initialization
 	void Start () {
-		GetData = GetComponent<MonsterData>();
+		data = GetComponent<MonsterData>();
         getFromAction = GetComponent<ActionMonster>();
         findPlayer = GameObject.FindWithTag("Player");
     }
@@ -19,7 +19,7 @@ public class DamageReciver : MonoBehaviour {
     void Update () {
 		// Checked every frame, so hp gained in the same frame (for example, from an Enemy10 heal)
 		// can keep it alive.
-		if(GetData.hp <= 0){
+		if(data.hp <= 0){
 			Destroy(gameObject);
 		}
 	}
@@ -30,13 +30,13 @@ public class DamageReciver : MonoBehaviour {
 void OnTriggerEnter2D(Collider2D other) {
 		if (other.tag == "Bullet")
 		{
-			GetData.hp -= caldmg(other.name);
+			data.hp -= caldmg(other.name);
 		}
 	}
 
  void OnCollisionEnter2D(Collision2D other) {
 		if(other.transform.tag == "Bullet"){
-			GetData.hp -= caldmg(other.transform.name);
+			data.hp -= caldmg(other.transform.name);
 		}		
 	}
 	int caldmg(string name)
