@@ -7,7 +7,7 @@ public class DamageReciver : MonoBehaviour {
 	GameObject findPlayer;
 	ActionMonster getFromAction;
 	MonsterData data;
-	int qi;
+	int pushes;
 	// Use this for initialization
 	void Start () {
 		data = GetComponent<MonsterData>();
@@ -49,18 +49,18 @@ void OnTriggerEnter2D(Collider2D other) {
 		if (findPlayer.transform.position.x < transform.position.x)
 		{
 			
-			if (qi == 0)
+			if (pushes == 0)
 			{
 				transform.Translate(5 * Time.deltaTime, 0, 0);
-				qi++;
+				pushes++;
 			}
 		}
 		else if (findPlayer.transform.position.x > transform.position.x)
-			if (qi == 0)
+			if (pushes == 0)
 			{
 				transform.Translate(-5 * Time.deltaTime, 0, 0);
-				qi++;
+				pushes++;
 			}
-		qi = 0;
+		pushes = 0;
 	}
 }

@@ -20,7 +20,7 @@ public class Player : MonoBehaviour {
     private bool jumpDown;
     public bool checkGotHit1;
     private float delay=0.4f;
-    private int v = 8;
+    private int flashes = 8;
     public bool die=false;
     public Transform objCheckGround1;
     public Transform objStandShotPoint;
@@ -296,27 +296,27 @@ public class Player : MonoBehaviour {
             checkJump = false;
         }
     }
-    IEnumerator JumpDown(float yy,float xy) {
-        yield return new WaitForSeconds(xy);
-        if (yy < transform.position.y) {
+    IEnumerator JumpDown(float height,float seconds) {
+        yield return new WaitForSeconds(seconds);
+        if (height < transform.position.y) {
             jumpUp = true;
-        }else if (yy > transform.position.y) {
+        }else if (height > transform.position.y) {
             jumpUp = false;
             jumpDown = true;
         }
     }
 
-    float yy;
+    float height;
     /// <summary>
     /// Compares the height now with the height 0.1 s later. Higher sets jumpUp, lower sets
     /// jumpDown, and equal changes nothing. A coroutine starts every physics step, so several
     /// overlap.
     /// </summary>
     void checkJumpUpOrDown() {
-        yy = transform.position.y;
-        StartCoroutine(JumpDown(yy,0.1f));
+        height = transform.position.y;
+        StartCoroutine(JumpDown(height,0.1f));
     }
-    int qi = 0;
+    int pushes = 0;
     int CalDamage() {
         return 3;
     }
@@ -350,8 +350,8 @@ public class Player : MonoBehaviour {
         }
 
     }
-    IEnumerator Shot(float x) {
-        yield return new WaitForSeconds(x);
+    IEnumerator Shot(float seconds) {
+        yield return new WaitForSeconds(seconds);
         if (checkShot == true || checkShotAir == true)
         {
             checkShot = false;
@@ -445,7 +445,7 @@ public class Player : MonoBehaviour {
         // Hits and pickups count only while playing. isVisible also acts as invulnerability: it is
         // set on a hit and cleared by Visible after three flashes.
         if (mydata.State == PlayerData.statePlayer.playing) {
-            int x = 1;
+            int damage = 1;
             if (other.gameObject.tag == "Water") {
                 onGround = false;
                 inWater = true;
@@ -459,8 +459,8 @@ public class Player : MonoBehaviour {
                 mydata.playerStat.HP -= 1;
                 isVisible = true;
                 gotHit(other.gameObject);
-                // Resetting v to 0 starts the flash cycle in Visible.
-                v = 0;
+                // Resetting flashes to 0 starts the flash cycle in Visible.
+                flashes = 0;
             }
             if (other.gameObject.tag == "EnemyBullet" && isVisible == false) {
                 Effect.Redfilter.gameObject.SetActive(true);
@@ -468,15 +468,15 @@ public class Player : MonoBehaviour {
                 // throws. Names up to 6 set the damage ("2" takes 2 HP); larger values fall back
                 // to 1.
                 if (int.Parse(other.name) <= 6) {
-                    x = int.Parse(other.name);
+                    damage = int.Parse(other.name);
                 }
-                mydata.playerStat.HP -= x;
+                mydata.playerStat.HP -= damage;
                 checkLadder = false;
                 onGround = true;
                 checkGotHit1 = true;
                 isVisible = true;
                 gotHit(other.gameObject);
-                v = 0;
+                flashes = 0;
             }
             if (other.gameObject.tag == "Ladder") {
                 
@@ -551,7 +551,7 @@ public class Player : MonoBehaviour {
                 onGround = true;
                 isVisible = true;
                 gotHit(other.gameObject);
-                v = 0;
+                flashes = 0;
             }
             if (other.gameObject.tag == "Thorn") {
                 if (!isVisible) {
@@ -564,12 +564,12 @@ public class Player : MonoBehaviour {
         
     }
     /// <summary>
-    /// Ends the hit state after x seconds and rearms knockback.
+    /// Ends the hit state after the given seconds and rearms knockback.
     /// </summary>
-    public IEnumerator gotHits(float x) {
-        yield return new WaitForSeconds(x);
+    public IEnumerator gotHits(float seconds) {
+        yield return new WaitForSeconds(seconds);
         checkGotHit1 = false;
-        qi = 0;
+        pushes = 0;
     }
     void gotHit(GameObject other) {
         CheckDie();
@@ -577,35 +577,35 @@ public class Player : MonoBehaviour {
             // A hit that kills leaves control off.
             mydata.PlayerUnlock.control = !die;
             // Knockback pushes away from the hitter: 30 sideways (50 while moving) and always 100
-            // up. qi allows one push until gotHits resets it 0.3 s later.
-            int y = 30;
+            // up. The pushes count allows one push until gotHits resets it 0.3 s later.
+            int sideways = 30;
             if (h != 0) {
-                y += 20;
+                sideways += 20;
             }
             if (other.transform.position.x <= transform.position.x) {
-                if (qi == 0) {
+                if (pushes == 0) {
                     myrigidbody.velocity = Vector3.zero;
-                    myrigidbody.AddForce(new Vector2(y, 100));
-                    qi++;
+                    myrigidbody.AddForce(new Vector2(sideways, 100));
+                    pushes++;
                 }
             }
             else {
-                if (qi == 0) {
+                if (pushes == 0) {
                     myrigidbody.velocity = Vector3.zero;
-                    myrigidbody.AddForce(new Vector2(y * -1, 100));
-                    qi++;
+                    myrigidbody.AddForce(new Vector2(sideways * -1, 100));
+                    pushes++;
                 }
             }
             StartCoroutine(gotHits(0.3f));
         }
     }
     /// <summary>
-    /// v counts flash cycles, and starting at 8 means no flash at load. Each cycle counts delay
-    /// down from 0.4, tints red between 0.2 and 0.25, and resets at 0. Three cycles keep the hero
-    /// invulnerable for about 1.2 s.
+    /// flashes counts flash cycles, and starting at 8 means no flash at load. Each cycle counts
+    /// delay down from 0.4, tints red between 0.2 and 0.25, and resets at 0. Three cycles keep the
+    /// hero invulnerable for about 1.2 s.
     /// </summary>
     void Visible(){
-        if (v < 3)
+        if (flashes < 3)
         {
             myrenderer.material.color = temp;
             delay -= Time.deltaTime;
@@ -621,7 +621,7 @@ public class Player : MonoBehaviour {
                 temp = Color.white;
                 temp.a += Time.deltaTime * 40;
                 delay = 0.4f;
-                v += 1;
+                flashes += 1;
             }
         }
         else {

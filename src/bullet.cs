@@ -11,7 +11,7 @@ public class bullet : MonoBehaviour {
     }
     public typeProjectile type;
     public Transform objPlayer;
-    private int qi;
+    private int pushes;
     private bool isright = true;
 	void Start () {
         // A leading "/" makes Find look for a root object named Player.
@@ -56,25 +56,25 @@ public class bullet : MonoBehaviour {
     void Projectile () {
         if (objPlayer != null) {
             if (objPlayer.position.x < transform.position.x) {
-                // qi limits the impulse to the first frame. The sign of x points away from the
+                // pushes limits the impulse to the first frame. The sign of x points away from the
                 // player.
-                if (qi == 0) {
+                if (pushes == 0) {
                     GetComponent<Rigidbody2D>().AddForce(new Vector2(30, 100));
-                    qi++;
+                    pushes++;
                 }
             }
             else
             {
-                if (qi == 0) {
+                if (pushes == 0) {
                     GetComponent<Rigidbody2D>().AddForce(new Vector2(-30, 100));
-                    qi++;
+                    pushes++;
                 }
             }
         }
             // If no player was found, the shot is pushed to the right.
-            if (qi == 0) {
+            if (pushes == 0) {
                 GetComponent<Rigidbody2D>().AddForce(new Vector2(30, 100));
-                qi++;
+                pushes++;
             }
     }
     private void OnTriggerEnter2D(Collider2D other) {
