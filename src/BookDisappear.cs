@@ -7,12 +7,12 @@ public class BookDisappear : MonoBehaviour {
 	/// after CountDown seconds.
 	/// </summary>
 	void Start () {
-        Vector3 opo = transform.localScale;
+        Vector3 scale = transform.localScale;
         Transform objPlayer = transform.Find("/Player");
         if (objPlayer.position.x > transform.position.x)
         {
-            opo.x *= -1;
-            transform.localScale = opo;
+            scale.x *= -1;
+            transform.localScale = scale;
         }
         Destroy(gameObject, CountDown);
     }

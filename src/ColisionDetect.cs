@@ -15,15 +15,15 @@ public class ColisionDetect : MonoBehaviour {
 	/// on the same object.
 	/// </summary>
 	void Update () {
-        bool checkOnGround = Physics2D.Linecast(objCheckGround3.position, objCheckGround1.position, 1 << LayerMask.NameToLayer("ground"));
+        bool firstRayHits = Physics2D.Linecast(objCheckGround3.position, objCheckGround1.position, 1 << LayerMask.NameToLayer("ground"));
         Debug.DrawLine(objCheckGround3.position, objCheckGround1.position, Color.red);
-        bool isSlideRight = Physics2D.Linecast(objCheckGround4.position, objCheckGround2.position, 1 << LayerMask.NameToLayer("ground"));
+        bool secondRayHits = Physics2D.Linecast(objCheckGround4.position, objCheckGround2.position, 1 << LayerMask.NameToLayer("ground"));
         Debug.DrawLine(objCheckGround4.position, objCheckGround2.position, Color.red);
-        if (checkOnGround) {
+        if (firstRayHits) {
             transform.GetComponent<MoveWhentouch>().Left = false;
             transform.GetComponent<MoveWhentouch>().Right = true;
         }
-        if (isSlideRight) {
+        if (secondRayHits) {
             transform.GetComponent<MoveWhentouch>().Left = true;
             transform.GetComponent<MoveWhentouch>().Right = false;
         }

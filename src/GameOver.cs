@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 public class GameOver : MonoBehaviour
 {
     private GameObject popup;
-    private GameObject Player;
+    private GameObject player;
     void Awake()
     {
 
@@ -16,7 +16,7 @@ public class GameOver : MonoBehaviour
     void Start()
     {
         popup = GameObject.Find("Popup");
-        Player = GameObject.FindGameObjectWithTag("Player");
+        player = GameObject.FindGameObjectWithTag("Player");
         // Places the popup at the screen centre, 0.5 units in front of the camera.
         Vector3 screenCenterPos = new Vector3(Screen.width / 2, Screen.height / 2, 0.5f);
         popup.transform.position = Camera.main.ScreenToWorldPoint(screenCenterPos);
@@ -28,7 +28,7 @@ public class GameOver : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Player.gameObject.GetComponent<Player>() == null)
+        if (player.gameObject.GetComponent<Player>() == null)
         {
             popup.SetActive(true);
         }

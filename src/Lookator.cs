@@ -11,7 +11,7 @@ public class Lookator : MonoBehaviour
   /// <summary>
   /// Scale step per frame, so the grow or shrink speed depends on frame rate.
   /// </summary>
-  float i=0.05f;
+  float step=0.05f;
 
   void OnMouseDown()
   {
@@ -36,14 +36,14 @@ public class Lookator : MonoBehaviour
       // to one step.
       if(this.transform.localScale.x > 0.3f)
       {
-        this.transform.localScale -= new Vector3(i,i,0);
+        this.transform.localScale -= new Vector3(step,step,0);
       }
     }
     if(LookatorActive.isActive)
     {
       if(this.transform.localScale.x < 0.8f)
       {
-        this.transform.localScale += new Vector3(i,i,0);
+        this.transform.localScale += new Vector3(step,step,0);
       }
     }
 	}

@@ -49,13 +49,13 @@ public class PlayerData : MonoBehaviour {
     public statePlayer State;
     public Vector3 CheckpointPlayer;
     /// <summary>
-    /// Copies every field of y into x, so the target comes first.
+    /// Copies every field of source into target, so the target comes first.
     /// </summary>
-    public void SetStat(Stat x, Stat y) {
-        x.Atk = y.Atk;
-        x.HP = y.HP;
-        x.JumpForce = y.JumpForce;
-        x.MoveSpeed = y.MoveSpeed;
-        x.SpeedAccelelate = y.SpeedAccelelate;
+    public void SetStat(Stat target, Stat source) {
+        target.Atk = source.Atk;
+        target.HP = source.HP;
+        target.JumpForce = source.JumpForce;
+        target.MoveSpeed = source.MoveSpeed;
+        target.SpeedAccelelate = source.SpeedAccelelate;
     }
 }

@@ -14,8 +14,8 @@ public class PoolSound : MonoBehaviour
         // becomes null and every play call throws.
         audios = transform.GetComponent<AudioSource>();
     }
-    public void playsoundatCamera(AudioClip x, float y) {
-        audios.PlayOneShot(x, y);
+    public void playsoundatCamera(AudioClip clip, float volume) {
+        audios.PlayOneShot(clip, volume);
     }
     public void playsoundatCameraNow(int nums, float volume) {
         audios.PlayOneShot(Sound[nums],volume);

@@ -9,12 +9,12 @@ public class StromFrost : MonoBehaviour
     public float Times ;
     bool Delay;
     float Timedelay;
-    GameObject Player;
+    GameObject player;
     // Use this for initialization
     void Start()
     {
         Timedelay = Times;
-        this.Player = GameObject.FindWithTag("Player");
+        this.player = GameObject.FindWithTag("Player");
     }
     public float Speed;
     // Update is called once per frame
@@ -24,15 +24,15 @@ public class StromFrost : MonoBehaviour
         transform.Translate(-Speed * Time.deltaTime, -Speed * Time.deltaTime, 0);
         // If the player loses the Player component, the countdown stops and control is never given
         // back by this object.
-        if (Delay && Player.GetComponent<Player>() != null)
+        if (Delay && player.GetComponent<Player>() != null)
         {
             Timedelay -= Time.deltaTime;
             if (Timedelay <=0)
             {
                 // Control and hit state are restored before the object is destroyed, since nothing
                 // else here undoes them.
-                Player.GetComponent<PlayerData>().PlayerUnlock.control = true;
-                Player.GetComponent<Player>().checkGotHit1 = false;
+                player.GetComponent<PlayerData>().PlayerUnlock.control = true;
+                player.GetComponent<Player>().checkGotHit1 = false;
                 Timedelay = Times;
                 Destroy(gameObject);
             }
@@ -42,10 +42,10 @@ public class StromFrost : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            Player.GetComponent<PlayerData>().PlayerUnlock.control = false;
+            player.GetComponent<PlayerData>().PlayerUnlock.control = false;
             // Hidden rather than destroyed so Update can keep counting down.
             transform.GetComponent<Renderer>().enabled = false;
-            Player.GetComponent<Player>().checkGotHit1 = true;
+            player.GetComponent<Player>().checkGotHit1 = true;
 
 
             Delay = true;

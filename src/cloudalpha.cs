@@ -5,59 +5,59 @@ using UnityEngine;
 /// </summary>
 public class cloudalpha : MonoBehaviour
 {
-    bool Check;
-    float countFloat;
-    float Rand;
-    int dif;
+    bool fadingOut;
+    float alpha;
+    float rate;
+    int slowdown;
     // Use this for initialization
     void Start()
     {
-        dif = 5;
+        slowdown = 5;
         // Start picks a rate of 1 to 3; later picks use % 4 and can give 0, which leaves the alpha
         // stuck until a frame with no change reaches a bound, i.e. never.
-        Rand = Random.Range(0, 10) % 3 + 1;
+        rate = Random.Range(0, 10) % 3 + 1;
         if (transform.name == "16_0")
         {
             // The cloud named "16_0" fades five times slower, for example a rate of 3 becomes 0.6.
-            Rand = Rand / dif;
+            rate = rate / slowdown;
         }
-        countFloat = 1;
+        alpha = 1;
     }
 
     // Update is called once per frame
     void Update()
     {
         //photo alpha 1 = max
-        if (Check)
+        if (fadingOut)
         {
             // The step is per frame, not per second, so the fade speed follows frame rate.
-            countFloat -= 0.002f * Rand;
+            alpha -= 0.002f * rate;
         }
-        if (!Check)
+        if (!fadingOut)
         {
-            countFloat += 0.002f * Rand;
+            alpha += 0.002f * rate;
         }
-        if (countFloat  < 0.4f)
+        if (alpha  < 0.4f)
         {
-            Check = false;
-           Rand = Random.Range(0, 10) % 4;
+            fadingOut = false;
+           rate = Random.Range(0, 10) % 4;
             if (transform.name == "16_0")
             {
-                Rand = Rand / dif;
+                rate = rate / slowdown;
             }
         }
-        else if (countFloat > 1)
+        else if (alpha > 1)
         {
-            Check = true;
-            Rand = Random.Range(0, 10) % 4;
+            fadingOut = true;
+            rate = Random.Range(0, 10) % 4;
             if (transform.name == "16_0")
             {
-                Rand = Rand / dif;
+                rate = rate / slowdown;
             }
         }
         // Reading material creates a per-object material copy, so each cloud fades on its own.
         Color newColor = GetComponent<Renderer>().material.color;
-        newColor.a = countFloat;
+        newColor.a = alpha;
         GetComponent<Renderer>().material.color = newColor;
     }
 }
