@@ -202,7 +202,7 @@ public class ActionMonster : MonoBehaviour
                 {
                     var instance = Instantiate(data.objBullet[0], transform.position, transform.rotation);
                     // The name carries the damage value for DamageReciver.
-                    instance.name = (caldmg()).ToString();
+                    instance.name = caldmg().ToString();
                     timeDelay = data.timmer;
                 }
             }
@@ -226,7 +226,7 @@ public class ActionMonster : MonoBehaviour
                 bigfriendPos = transform.position;
                 bigfriendPos.x += 20;
 
-                var instBigfriend = Instantiate(bigfriend, bigfriendPos, Quaternion.identity);
+                Instantiate(bigfriend, bigfriendPos, Quaternion.identity);
 
                 call = false;
             }
@@ -320,7 +320,7 @@ public class ActionMonster : MonoBehaviour
                     difference.y += 0.2f;
                     difference = instance.transform.position - difference;
                     instance.transform.rotation = Quaternion.Euler(new Vector3(0f, 0f, Mathf.Atan2(difference.y, difference.x) * Mathf.Rad2Deg));
-                    instance.name = (caldmg()).ToString();
+                    instance.name = caldmg().ToString();
                     shotLimit = false;
                 }
             }
@@ -346,8 +346,7 @@ public class ActionMonster : MonoBehaviour
                     Vector3 scale = transform.localScale;
                     scale.x = 1;
                     transform.localScale = scale;
-                    Vector2 pos = Vector2.right * Time.deltaTime * (-1) * data.Mspeed;
-                    transform.Translate(pos);
+                    transform.Translate(Vector2.right * Time.deltaTime * (-1) * data.Mspeed);
                 }
                 else
                 {
@@ -668,8 +667,7 @@ public class ActionMonster : MonoBehaviour
                     Vector3 scale = transform.localScale;
                     scale.x = 1;
                     transform.localScale = scale;
-                    Vector2 pos = Vector2.right * Time.deltaTime * (-1) * data.Mspeed;
-                    transform.Translate(pos);
+                    transform.Translate(Vector2.right * Time.deltaTime * (-1) * data.Mspeed);
                 }
                 else
                 {
@@ -720,9 +718,8 @@ public class ActionMonster : MonoBehaviour
     /// </summary>
     public float FindDistance(Vector3 Me,Vector3 closest){
         
-        Vector3 source = closest;
 		 float closestDistanceSqr = Mathf.Infinity;
-            Vector3 directionToTarget = Me - source;
+            Vector3 directionToTarget = Me - closest;
             float dSqrToTarget = directionToTarget.sqrMagnitude;
             if (dSqrToTarget < closestDistanceSqr)
             {

@@ -12,9 +12,8 @@ public class IceAlwayDrop : MonoBehaviour {
     /// </summary>
     public float FindDistance(Vector3 Me, Vector3 closest)
     {
-        Vector3 closestT = closest;
         float closestDistanceSqr = Mathf.Infinity;
-        Vector3 directionToTarget = Me - closestT;
+        Vector3 directionToTarget = Me - closest;
         float dSqrToTarget = directionToTarget.sqrMagnitude;
         if (dSqrToTarget < closestDistanceSqr)
         {

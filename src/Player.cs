@@ -235,7 +235,6 @@ public class Player : MonoBehaviour {
         // The first ray checks for ground below the pivot; the two rays from the middle test each
         // side.
         checkOnGround = Physics2D.Linecast(transform.position, objCheckGround1.position, 1 << LayerMask.NameToLayer("ground"));
-        bool checkOnGround1 = Physics2D.Linecast(MiddlePlayer.position, ObjCheckGroundLeft.position, 1 << LayerMask.NameToLayer("ground"));
         bool isSlideRight = Physics2D.Linecast(MiddlePlayer.position, ObjCheckGroundRight.position, 1 << LayerMask.NameToLayer("ground"));
         // transform is null when the ray hits nothing.
         OtherLeftObj = Physics2D.Linecast(MiddlePlayer.position, ObjCheckGroundLeft.position, 1 << LayerMask.NameToLayer("ground")).transform;
@@ -243,8 +242,7 @@ public class Player : MonoBehaviour {
         Debug.DrawLine(transform.position, objCheckGround1.position, Color.red);
         Debug.DrawLine(MiddlePlayer.position, ObjCheckGroundLeft.position, Color.red);
         Debug.DrawLine(MiddlePlayer.position, ObjCheckGroundRight.position,Color.red);
-        // The locals shadow the fields, so their values are copied across here.
-        this.checkOnGround = checkOnGround;
+        // The local shadows the field, so its value is copied across here.
         this.isSlideRight = isSlideRight;
         
         if (checkOnGround) {
@@ -285,9 +283,9 @@ public class Player : MonoBehaviour {
                 // Pushes away from the wall the hero faces. JumpForce is an int, so JumpForce/10
                 // truncates: 25 gives 2, and anything under 10 gives 0.
                 if (isright) {
-                    myrigidbody.velocity = new Vector2(-mydata.playerStat.JumpForce/10,mydata.playerStat.JumpForce /1);
+                    myrigidbody.velocity = new Vector2(-mydata.playerStat.JumpForce/10,mydata.playerStat.JumpForce);
                 }else {
-                    myrigidbody.velocity = new Vector2(mydata.playerStat.JumpForce/10, mydata.playerStat.JumpForce/1);
+                    myrigidbody.velocity = new Vector2(mydata.playerStat.JumpForce/10, mydata.playerStat.JumpForce);
                 }
             }
 

@@ -11,9 +11,8 @@ public class SnowBall : MonoBehaviour
     /// </summary>
     public float FindDistance(Vector3 Me, Vector3 closest)
     {
-        var vclosest = closest;
         var distance = Mathf.Infinity;
-        Vector3 diff = Me - vclosest;
+        Vector3 diff = Me - closest;
         var curDistance = diff.sqrMagnitude;
         if (curDistance < distance)
         {

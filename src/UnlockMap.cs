@@ -26,7 +26,7 @@ public class UnlockMap : MonoBehaviour
             Search = GameObject.Find(num);
             if (i < currentMap)
             {
-                GameObject p = (GameObject)Instantiate(Map[0], Search.transform.position, Quaternion.identity);
+                GameObject p = Instantiate(Map[0], Search.transform.position, Quaternion.identity);
                 p.transform.parent = Search.transform;
                 // Suffixes mark the state in the name, for example slot 3 below current becomes
                 // "3U".
@@ -34,14 +34,14 @@ public class UnlockMap : MonoBehaviour
             }
             else if (i == currentMap)
             {
-                GameObject p = (GameObject)Instantiate(Map[2], Search.transform.position, Quaternion.identity);
+                GameObject p = Instantiate(Map[2], Search.transform.position, Quaternion.identity);
                 p.transform.parent = Search.transform;
                 p.transform.name = i + "P";
 
             }
             else
             {
-                GameObject p = (GameObject)Instantiate(Map[1], Search.transform.position, Quaternion.identity);
+                GameObject p = Instantiate(Map[1], Search.transform.position, Quaternion.identity);
                 p.transform.parent = Search.transform;
                 p.transform.name = i + "L";
 
